@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.IO.Ports;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -176,6 +176,7 @@ namespace EleCalibration.Tests
 
                 Assert.Null(Click(form, "button_readBD"));
                 Assert.Equal(new byte[] { 0x01, 0x89, 0, 0xf0, 0x01, 76, 0, 0 }, request.Result);
+                Assert.Equal(0, line.Pending);
                 Assert.Equal(new[] { "101", "102", "103", "104", "105", "106", "108", "109", "110" }, Outputs(form));
             }
         }
