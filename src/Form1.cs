@@ -27,8 +27,8 @@ namespace EleCalibration
         private byte station = 0x01;
         /// <summary>
         /// Task is the project's own type, not System.Threading.Tasks.Task, because declared types
-        /// outrank the using directive. Both the calibration read and the live read overwrite
-        /// calic_data.
+        /// outrank the using directive. Only the calibration read fills calic_data; the live read
+        /// shows its values without keeping them.
         /// </summary>
         private Task.calic_data_t calic_data = new Task.calic_data_t();
         private Task.calic_param_t calic_param = new Task.calic_param_t();
@@ -294,8 +294,14 @@ namespace EleCalibration
             int len;
             Task task = new Task();
 
-            // Gains come from calic_data as last read, so the calibration read must come first.
-            // After a live read, the live values are used.
+            // Gains come from calic_data as last read, so the calibration read must come first. A
+            // register of zero, as before any read, has no gain, and nothing is sent.
+            if (calic_data.reg_ua == 0 || calic_data.reg_ub == 0 || calic_data.reg_uc == 0
+                || calic_data.reg_ia == 0 || calic_data.reg_ib == 0 || calic_data.reg_ic == 0)
+            {
+                MessageBox.Show("标定失败，请重新标定");
+                return;
+            }
             switch (deviceType)
             {
                 case "L721":
@@ -313,6 +319,7 @@ namespace EleCalibration
             // Copies 80 bytes, so calic_param_t must marshal to at least that. Only
             // sizeof(calic_param_t) bytes go out with command 0x04.
             Marshal.Copy(ptr, dat, 0, 80);
+            Marshal.FreeHGlobal(ptr);
             task.send_receive(serialPort, station, 0x04, ref dat, (byte)sizeof(Task.calic_param_t), out len);
             if (len > 0)
             {
@@ -332,8 +339,8 @@ namespace EleCalibration
             byte[] dat = new byte[28];
             int len;
             Task task = new Task();
-            // Command 0x10 returns the calibration read's layout, and the result replaces
-            // calic_data.
+            // Command 0x10 returns the calibration read's layout; the result leaves calic_data as
+            // the calibration read left it.
             var state = task.send_receive(serialPort, station, 0x10, ref dat, (byte)sizeof(Task.calic_data_t), out len);
             if (state == sizeof(Task.calic_data_t))
             {
@@ -341,18 +348,18 @@ namespace EleCalibration
                 try
                 {
                     Marshal.Copy(dat, 0, ptr, sizeof(Task.calic_data_t));
-                    calic_data = (Task.calic_data_t)Marshal.PtrToStructure(ptr, typeof(Task.calic_data_t));
+                    var liveData = (Task.calic_data_t)Marshal.PtrToStructure(ptr, typeof(Task.calic_data_t));
 
                     // Live registers hold hundredths, so 22000 shows as 220V.
-                    textBox_outAdy.Text = (calic_data.reg_ua / 100.0).ToString() + "V";
-                    textBox_outBdy.Text = (calic_data.reg_ub / 100.0).ToString() + "V";
-                    textBox_outCdy.Text = (calic_data.reg_uc / 100.0).ToString() + "V";
-                    textBox_outAdl.Text = (calic_data.reg_ia / 100.0).ToString() + "A";
-                    textBox_outBdl.Text = (calic_data.reg_ib / 100.0).ToString() + "A";
-                    textBox_outCdl.Text = (calic_data.reg_ic / 100.0).ToString() + "A";
-                    textBox_outAgl.Text = (calic_data.reg_pta / 100.0).ToString() + "W";
-                    textBox_outBgl.Text = (calic_data.reg_ptb / 100.0).ToString() + "W";
-                    textBox_outCgl.Text = (calic_data.reg_ptc / 100.0).ToString() + "W";
+                    textBox_outAdy.Text = (liveData.reg_ua / 100.0).ToString() + "V";
+                    textBox_outBdy.Text = (liveData.reg_ub / 100.0).ToString() + "V";
+                    textBox_outCdy.Text = (liveData.reg_uc / 100.0).ToString() + "V";
+                    textBox_outAdl.Text = (liveData.reg_ia / 100.0).ToString() + "A";
+                    textBox_outBdl.Text = (liveData.reg_ib / 100.0).ToString() + "A";
+                    textBox_outCdl.Text = (liveData.reg_ic / 100.0).ToString() + "A";
+                    textBox_outAgl.Text = (liveData.reg_pta / 100.0).ToString() + "W";
+                    textBox_outBgl.Text = (liveData.reg_ptb / 100.0).ToString() + "W";
+                    textBox_outCgl.Text = (liveData.reg_ptc / 100.0).ToString() + "W";
                 }
                 catch (ArgumentException)
                 {

@@ -152,11 +152,15 @@ namespace EleCalibration.Tests
             {
                 form.Show();
                 Open(form);
+                Assert.Equal("标定失败，请重新标定", Click(form, "button_dlBD"));
+                Assert.Equal(0, line.Pending);
                 var request = line.Answer(req => new byte[0]);
 
                 Assert.Equal("初始化失败，请重新初始化", Click(form, "button_init"));
                 Assert.Equal(8, request.Result.Length);
 
+                line.Answer(req => MeterLine.Frame(req, MeterLine.Registers(1, 1, 1, 1, 1, 1)));
+                Click(form, "button_readBD");
                 Click(form, "button_connect");
                 Assert.Equal("初始化失败，请重新初始化", Click(form, "button_init"));
                 Assert.Equal("标定失败，请重新标定", Click(form, "button_dlBD"));
@@ -191,6 +195,8 @@ namespace EleCalibration.Tests
                 Open(form);
                 line.Answer(req => MeterLine.Frame(req, MeterLine.Registers(2963718, 2934081, 2963718, 444655, 440208, 444655)));
                 Click(form, "button_readBD");
+                line.Answer(req => MeterLine.Frame(req, MeterLine.Registers(22000, 22100, 22200, 150, 160, 170)));
+                Click(form, "button_readNml");
                 var request = line.Answer(req => MeterLine.Frame(req, new byte[0]));
 
                 Assert.Equal("标定成功，请进行后续操作", Click(form, "button_dlBD"));
