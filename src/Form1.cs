@@ -130,7 +130,7 @@ namespace EleCalibration
 
             Task task = new Task();
             // Command 0x00 with an empty payload. Only the reply length decides success.
-            var state=task.send_receive(serialPort, station, 0x00, ref dat, 0, out len);
+            var state=task.send_receive(serialPort, station, Task.CFG_DFT_BD_COM, ref dat, 0, out len);
             if (len > 0)
             {
                 MessageBox.Show("初始化成功，请进行后续操作");
@@ -151,7 +151,7 @@ namespace EleCalibration
             Task task = new Task();
             // Command 0x01. The result must equal sizeof(calic_data_t), and that many bytes are
             // copied from dat, so the struct must fit in 28 bytes.
-            var state=task.send_receive(serialPort, station, 0x01, ref dat, (byte)sizeof(Task.calic_data_t), out len);
+            var state=task.send_receive(serialPort, station, Task.CFG_READ_BD_COM, ref dat, (byte)sizeof(Task.calic_data_t), out len);
             if (state == sizeof(Task.calic_data_t))
             {
                 var ptr = Marshal.AllocHGlobal(Marshal.SizeOf(calic_data));
@@ -320,7 +320,7 @@ namespace EleCalibration
             // sizeof(calic_param_t) bytes go out with command 0x04.
             Marshal.Copy(ptr, dat, 0, 80);
             Marshal.FreeHGlobal(ptr);
-            task.send_receive(serialPort, station, 0x04, ref dat, (byte)sizeof(Task.calic_param_t), out len);
+            task.send_receive(serialPort, station, Task.CFG_WRITE_FLASH_COM, ref dat, (byte)sizeof(Task.calic_param_t), out len);
             if (len > 0)
             {
                 MessageBox.Show("标定成功，请进行后续操作");
@@ -341,7 +341,7 @@ namespace EleCalibration
             Task task = new Task();
             // Command 0x10 returns the calibration read's layout; the result leaves calic_data as
             // the calibration read left it.
-            var state = task.send_receive(serialPort, station, 0x10, ref dat, (byte)sizeof(Task.calic_data_t), out len);
+            var state = task.send_receive(serialPort, station, Task.CFG_READ_NML_COM, ref dat, (byte)sizeof(Task.calic_data_t), out len);
             if (state == sizeof(Task.calic_data_t))
             {
                 var ptr = Marshal.AllocHGlobal(Marshal.SizeOf(calic_data));
