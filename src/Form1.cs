@@ -83,9 +83,9 @@ namespace EleCalibration
             }
             // Port, baud and model stay locked while the port is open, so deviceType cannot change
             // mid-session.
-            comboBox_com.Enabled = enable==false ? true : false;
-            comboBox_baud.Enabled = enable == false ? true : false;
-            comboBox_type.Enabled = enable == false ? true : false;
+            comboBox_com.Enabled = !enable;
+            comboBox_baud.Enabled = !enable;
+            comboBox_type.Enabled = !enable;
         }
 
         private void button_connect_Click(object sender, EventArgs e)
@@ -130,7 +130,7 @@ namespace EleCalibration
 
             Task task = new Task();
             // Command 0x00 with an empty payload. Only the reply length decides success.
-            var state=task.send_receive(serialPort, station, Task.CFG_DFT_BD_COM, ref dat, 0, out len);
+            task.send_receive(serialPort, station, Task.CFG_DFT_BD_COM, ref dat, 0, out len);
             if (len > 0)
             {
                 MessageBox.Show("初始化成功，请进行后续操作");
@@ -192,7 +192,7 @@ namespace EleCalibration
             uint tpVRef = 44000000;
             int fData;
 
-            float tp = ((float)vRaw - tpVRef * 1) / tpVRef;
+            float tp = ((float)vRaw - tpVRef) / tpVRef;
             float temp = tp * -1 / (1 + tp);
 
             if (temp >= 0)
@@ -202,9 +202,8 @@ namespace EleCalibration
             }
             else
             {
-                int temp1 = (int)(temp * 0x8000);
                 // Adding 65536 stores a negative gain in 16-bit two's-complement form.
-                fData = (UInt16)(0x10000 + temp1);
+                fData = (UInt16)(0x10000 + (int)(temp * 0x8000));
             }
             return fData;
         }
@@ -217,7 +216,7 @@ namespace EleCalibration
             uint tpIRef = 15000000;
             int fData;
 
-            float tp = ((float)iRaw - tpIRef * 1) / tpIRef;
+            float tp = ((float)iRaw - tpIRef) / tpIRef;
             float temp = tp * -1 / (1 + tp);
 
             if (temp >= 0)
@@ -226,8 +225,7 @@ namespace EleCalibration
             }
             else
             {
-                int temp1 = (int)(temp * 0x8000);
-                fData = (UInt16)(0x10000 + temp1);
+                fData = (UInt16)(0x10000 + (int)(temp * 0x8000));
             }
             return fData;
         }
