@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace EleCalibration
@@ -26,9 +25,8 @@ namespace EleCalibration
         /// </summary>
         private byte station = 0x01;
         /// <summary>
-        /// Task is the project's own type, not System.Threading.Tasks.Task, because declared types
-        /// outrank the using directive. Only the calibration read fills calic_data; the live read
-        /// shows its values without keeping them.
+        /// Only the calibration read fills calic_data; the live read shows its values without
+        /// keeping them.
         /// </summary>
         private Task.calic_data_t calic_data = new Task.calic_data_t();
         private Task.calic_param_t calic_param = new Task.calic_param_t();
