@@ -18,13 +18,13 @@ namespace EleCalibration
 
         /// <summary>
         /// Header is sent by overlaying this struct on the first 8 bytes, so field order and sizes
-        /// fix the frame layout; rrr is left zero.
+        /// fix the frame layout; reserved is left zero.
         /// </summary>
         public unsafe struct CfgHead
         {
             public byte station;
             public byte cmd;
-            public byte rrr;
+            public byte reserved;
             public byte type;
             public byte rwtp;
             public byte num;
