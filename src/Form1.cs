@@ -148,7 +148,7 @@ namespace EleCalibration
             int len;
             Task task = new Task();
             // Command 0x01. The result must equal sizeof(calic_data_t), and that many bytes are
-            // copied from dat, so the struct must fit in 28 bytes.
+            // copied from dat, which send_receive has replaced with the reply's payload.
             var state=task.send_receive(serialPort, station, Task.CFG_READ_BD_COM, ref dat, (byte)sizeof(Task.calic_data_t), out len);
             if (state == sizeof(Task.calic_data_t))
             {
